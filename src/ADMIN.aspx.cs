@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using MySql.Data.MySqlClient;
+using System.Web.Services;
+
+public partial class ADMIN_ADMIN : System.Web.UI.Page
+{
+
+
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+      
+            loaddata();
+        
+        
+      
+    }
+    static List<string> data = new List<string>();
+
+    [WebMethod]
+    public static String Templatea(string Tempname, String proname, String prodes, String proprice)
+    {
+
+        try
+        {
+            List<string> tempids = new List<string>();
+            tempids = GETTemId();
+            string Tempname1;
+            if (tempids.Count > 0)
+            {
+                tempids.Sort((x, y) => Convert.ToInt32(x).CompareTo(Convert.ToInt32(y)));
+                Tempname1 = Convert.ToString(Convert.ToInt32(tempids.Last().ToString()) + 1);
+            }
+            else
+            {
+                Tempname1 = "1";
+            }
+
+            dbcon obj = new dbcon();
+            string msg = string.Empty;
+            obj.mycon();
+
+            MySqlCommand command = new MySqlCommand("insert into invoicetemp(Tempname,TempID, ProjectName, ProjectDec, ProjectPrice) VALUES(@Tempname, @TempID, @ProjectName, @ProjectDec, @ProjectPrice)", obj.sql);
+            command.Parameters.AddWithValue("@Tempname", Tempname);
+            command.Parameters.AddWithValue("@TempID", Tempname1);
+            command.Parameters.AddWithValue("@ProjectName", proname);
+            command.Parameters.AddWithValue("@ProjectDec", prodes);
+            command.Parameters.AddWithValue("@ProjectPrice", proprice);
+
+            int rows = command.ExecuteNonQuery();
+
+            if (rows == 1)
+            {
+
+                msg = "Template Added";
+            }
+
+            else
+            {
+                msg = "Cannot Add Template";
+            }
+
+            return msg;
+
+        }
+        catch { }
+
+        return "Already Exited";
+    }
+
+    [WebMethod]
+    public static String delete(string Tempname)
+    {
+        dbcon obj = new dbcon();
+        string msg = string.Empty;
+        obj.mycon();
+
+
+        MySqlCommand command = new MySqlCommand("DELETE FROM invoicetemp WHERE Tempname=@Tempname ", obj.sql);
+        command.Parameters.AddWithValue("@Tempname", Tempname);
+        int rows = command.ExecuteNonQuery();
+        if (rows == 1)
+        {
+
+            msg = "Deleted the template";
+
+        }
+
+        else
+        {
+            msg = "Cannot Delete";
+        }
+        return msg;
+
+    }
+
+    [WebMethod]
+
+    public static string Staff(string staffid, string staffname, String staffnric, String staffcontact, String staffpass)
+    {
+
+        try
+        {
+
+            dbcon obj = new dbcon();
+            string msg = string.Empty;
+
+            obj.mycon();
+
+            MySqlCommand command1 = new MySqlCommand("insert into invoicestaff(staffid, staffname, staffnric, staffcontact, staffpass, StaffGender, StaffAddress, SperInvoice, SperRecipt, SperSale,SperUploadInvoice) VALUES(@staffid, @staffname, @staffnric, @staffcontact, @staffpass)", obj.sql);
+            command1.Parameters.AddWithValue("@staffid", staffid);
+            command1.Parameters.AddWithValue("@staffname", staffname);
+            command1.Parameters.AddWithValue("@staffnric", staffnric);
+            command1.Parameters.AddWithValue("@staffcontact", staffcontact);
+            command1.Parameters.AddWithValue("@staffpass", staffpass);
+
+            int rows = command1.ExecuteNonQuery();
+
+            if (rows == 1)
+            {
+
+                msg = "WELCOME TO NORTHWINDLY";
+
+            }
+
+            else
+            {
+                msg = "Cannot Add";
+            }
+
+            return msg;
+        }
+        catch { }
+        return "Already Exited";
+    }
+    
+
+
+    private void loaddata()
+    {   
+        dbcon obj = new dbcon();
+        obj.mycon();
+
+        MySqlCommand command1 = new MySqlCommand("SELECT * FROM invoicetemp", obj.sql);
+        MySqlDataReader reader3 = command1.ExecuteReader();
+        Invoicesale.DataSource = reader3;
+        Invoicesale.DataBind();
+    }
+    private static List<String> GETTemId()
+    {
+        dbcon obj = new dbcon();
+        obj.mycon();
+        MySqlCommand command = new MySqlCommand("SELECT * FROM invoicetemp", obj.sql);
+        MySqlDataReader reader = command.ExecuteReader();
+        data = new List<string>();
+        while (reader.Read())
+        {
+            data.Add(reader["TempID"].ToString());
+
+        }
+
+        return data.ToList();
+    }
+}
