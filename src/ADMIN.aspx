@@ -8,6 +8,9 @@
 <input id="prodes" placeholder="Description"> <input id="proprice" placeholder="Price">
 <button onclick="call('Templatea', ['Tempname', 'proname', 'prodes', 'proprice'])">Add template</button>
 <button onclick="call('delete', ['Tempname'])">Delete template</button></p>
+<p><input id="staffid" placeholder="Staff id"> <input id="staffname" placeholder="Name"> <input id="staffnric" placeholder="NRIC">
+<input id="staffcontact" placeholder="Contact"> <input id="staffpass" type="password" placeholder="Password">
+<button onclick="call('Staff', ['staffid', 'staffname', 'staffnric', 'staffcontact', 'staffpass'])">Add staff</button></p>
 <script>
 function call(method, names) {
     var args = {};

@@ -115,7 +115,7 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
 
             obj.mycon();
 
-            MySqlCommand command1 = new MySqlCommand("insert into invoicestaff(staffid, staffname, staffnric, staffcontact, staffpass, StaffGender, StaffAddress, SperInvoice, SperRecipt, SperSale,SperUploadInvoice) VALUES(@staffid, @staffname, @staffnric, @staffcontact, @staffpass)", obj.sql);
+            MySqlCommand command1 = new MySqlCommand("insert into invoicestaff(staffid, staffname, staffnric, staffcontact, staffpass) VALUES(@staffid, @staffname, @staffnric, @staffcontact, @staffpass)", obj.sql);
             command1.Parameters.AddWithValue("@staffid", staffid);
             command1.Parameters.AddWithValue("@staffname", staffname);
             command1.Parameters.AddWithValue("@staffnric", staffnric);

@@ -23,6 +23,10 @@ check "next after 9" "$(tempid Beta)" 10
 check "next after 10, not by text" "$(tempid Gamma)" 11
 check "delete" "$(call delete '{"Tempname":"Beta"}')" '{"d":"Deleted the template"}'
 check "delete missing" "$(call delete '{"Tempname":"Beta"}')" '{"d":"Cannot Delete"}'
+staff='{"staffid":"S7","staffname":"Mei Lin","staffnric":"S1234567A","staffcontact":"91234567","staffpass":"secret"}'
+check "add staff" "$(call Staff "$staff")" '{"d":"WELCOME TO NORTHWINDLY"}'
+check "staff row" "$(mysql -N invoice -e 'SELECT staffid, staffname, staffnric, staffcontact, staffpass FROM invoicestaff')" "$(printf 'S7\tMei Lin\tS1234567A\t91234567\tsecret')"
+check "same staff id" "$(call Staff "$staff")" '{"d":"Already Exited"}'
 
 kill $site; pkill -f "applications=/:$PWD/src"; service mariadb stop > /dev/null
 echo "$passed passed, $failed failed"
