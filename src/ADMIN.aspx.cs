@@ -24,6 +24,7 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
       
     }
     static List<string> data = new List<string>();
+    static readonly object tempIdLock = new object();
 
     [WebMethod]
     public static String Templatea(string Tempname, String proname, String prodes, String proprice)
@@ -31,47 +32,52 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
 
         try
         {
-            List<string> tempids = new List<string>();
-            tempids = GETTemId();
-            string Tempname1;
-            if (tempids.Count > 0)
+            lock (tempIdLock)
             {
-                tempids.Sort((x, y) => Convert.ToInt32(x).CompareTo(Convert.ToInt32(y)));
-                Tempname1 = Convert.ToString(Convert.ToInt32(tempids.Last().ToString()) + 1);
+                List<string> tempids = new List<string>();
+                tempids = GETTemId();
+                string Tempname1;
+                if (tempids.Count > 0)
+                {
+                    tempids.Sort((x, y) => Convert.ToInt32(x).CompareTo(Convert.ToInt32(y)));
+                    Tempname1 = Convert.ToString(Convert.ToInt32(tempids.Last().ToString()) + 1);
+                }
+                else
+                {
+                    Tempname1 = "1";
+                }
+
+                dbcon obj = new dbcon();
+                string msg = string.Empty;
+                obj.mycon();
+
+                using (obj.sql)
+                {
+                    MySqlCommand command = new MySqlCommand("insert into invoicetemp(Tempname,TempID, ProjectName, ProjectDec, ProjectPrice) VALUES(@Tempname, @TempID, @ProjectName, @ProjectDec, @ProjectPrice)", obj.sql);
+                    command.Parameters.AddWithValue("@Tempname", Tempname);
+                    command.Parameters.AddWithValue("@TempID", Tempname1);
+                    command.Parameters.AddWithValue("@ProjectName", proname);
+                    command.Parameters.AddWithValue("@ProjectDec", prodes);
+                    command.Parameters.AddWithValue("@ProjectPrice", proprice);
+
+                    int rows = command.ExecuteNonQuery();
+
+                    if (rows == 1)
+                    {
+
+                        msg = "Template Added";
+                    }
+
+                    else
+                    {
+                        msg = "Cannot Add Template";
+                    }
+
+                    return msg;
+                }
             }
-            else
-            {
-                Tempname1 = "1";
-            }
-
-            dbcon obj = new dbcon();
-            string msg = string.Empty;
-            obj.mycon();
-
-            MySqlCommand command = new MySqlCommand("insert into invoicetemp(Tempname,TempID, ProjectName, ProjectDec, ProjectPrice) VALUES(@Tempname, @TempID, @ProjectName, @ProjectDec, @ProjectPrice)", obj.sql);
-            command.Parameters.AddWithValue("@Tempname", Tempname);
-            command.Parameters.AddWithValue("@TempID", Tempname1);
-            command.Parameters.AddWithValue("@ProjectName", proname);
-            command.Parameters.AddWithValue("@ProjectDec", prodes);
-            command.Parameters.AddWithValue("@ProjectPrice", proprice);
-
-            int rows = command.ExecuteNonQuery();
-
-            if (rows == 1)
-            {
-
-                msg = "Template Added";
-            }
-
-            else
-            {
-                msg = "Cannot Add Template";
-            }
-
-            return msg;
-
         }
-        catch { }
+        catch (MySqlException ex) when (ex.Number == (int)MySqlErrorCode.DuplicateKeyEntry) { }
 
         return "Already Exited";
     }
@@ -84,21 +90,24 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
         obj.mycon();
 
 
-        MySqlCommand command = new MySqlCommand("DELETE FROM invoicetemp WHERE Tempname=@Tempname ", obj.sql);
-        command.Parameters.AddWithValue("@Tempname", Tempname);
-        int rows = command.ExecuteNonQuery();
-        if (rows == 1)
+        using (obj.sql)
         {
+            MySqlCommand command = new MySqlCommand("DELETE FROM invoicetemp WHERE Tempname=@Tempname ", obj.sql);
+            command.Parameters.AddWithValue("@Tempname", Tempname);
+            int rows = command.ExecuteNonQuery();
+            if (rows == 1)
+            {
 
-            msg = "Deleted the template";
+                msg = "Deleted the template";
 
+            }
+
+            else
+            {
+                msg = "Cannot Delete";
+            }
+            return msg;
         }
-
-        else
-        {
-            msg = "Cannot Delete";
-        }
-        return msg;
 
     }
 
@@ -115,30 +124,33 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
 
             obj.mycon();
 
-            MySqlCommand command1 = new MySqlCommand("insert into invoicestaff(staffid, staffname, staffnric, staffcontact, staffpass) VALUES(@staffid, @staffname, @staffnric, @staffcontact, @staffpass)", obj.sql);
-            command1.Parameters.AddWithValue("@staffid", staffid);
-            command1.Parameters.AddWithValue("@staffname", staffname);
-            command1.Parameters.AddWithValue("@staffnric", staffnric);
-            command1.Parameters.AddWithValue("@staffcontact", staffcontact);
-            command1.Parameters.AddWithValue("@staffpass", staffpass);
-
-            int rows = command1.ExecuteNonQuery();
-
-            if (rows == 1)
+            using (obj.sql)
             {
+                MySqlCommand command1 = new MySqlCommand("insert into invoicestaff(staffid, staffname, staffnric, staffcontact, staffpass) VALUES(@staffid, @staffname, @staffnric, @staffcontact, @staffpass)", obj.sql);
+                command1.Parameters.AddWithValue("@staffid", staffid);
+                command1.Parameters.AddWithValue("@staffname", staffname);
+                command1.Parameters.AddWithValue("@staffnric", staffnric);
+                command1.Parameters.AddWithValue("@staffcontact", staffcontact);
+                command1.Parameters.AddWithValue("@staffpass", staffpass);
 
-                msg = "WELCOME TO NORTHWINDLY";
+                int rows = command1.ExecuteNonQuery();
 
+                if (rows == 1)
+                {
+
+                    msg = "WELCOME TO NORTHWINDLY";
+
+                }
+
+                else
+                {
+                    msg = "Cannot Add";
+                }
+
+                return msg;
             }
-
-            else
-            {
-                msg = "Cannot Add";
-            }
-
-            return msg;
         }
-        catch { }
+        catch (MySqlException ex) when (ex.Number == (int)MySqlErrorCode.DuplicateKeyEntry) { }
         return "Already Exited";
     }
     
@@ -149,24 +161,30 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
         dbcon obj = new dbcon();
         obj.mycon();
 
-        MySqlCommand command1 = new MySqlCommand("SELECT * FROM invoicetemp", obj.sql);
-        MySqlDataReader reader3 = command1.ExecuteReader();
-        Invoicesale.DataSource = reader3;
-        Invoicesale.DataBind();
+        using (obj.sql)
+        {
+            MySqlCommand command1 = new MySqlCommand("SELECT * FROM invoicetemp", obj.sql);
+            MySqlDataReader reader3 = command1.ExecuteReader();
+            Invoicesale.DataSource = reader3;
+            Invoicesale.DataBind();
+        }
     }
     private static List<String> GETTemId()
     {
         dbcon obj = new dbcon();
         obj.mycon();
-        MySqlCommand command = new MySqlCommand("SELECT * FROM invoicetemp", obj.sql);
-        MySqlDataReader reader = command.ExecuteReader();
-        data = new List<string>();
-        while (reader.Read())
+        using (obj.sql)
         {
-            data.Add(reader["TempID"].ToString());
+            MySqlCommand command = new MySqlCommand("SELECT * FROM invoicetemp", obj.sql);
+            MySqlDataReader reader = command.ExecuteReader();
+            List<string> data = new List<string>();
+            while (reader.Read())
+            {
+                data.Add(reader["TempID"].ToString());
 
+            }
+
+            return data.ToList();
         }
-
-        return data.ToList();
     }
 }

@@ -27,6 +27,7 @@ staff='{"staffid":"S7","staffname":"Mei Lin","staffnric":"S1234567A","staffconta
 check "add staff" "$(call Staff "$staff")" '{"d":"WELCOME TO NORTHWINDLY"}'
 check "staff row" "$(mysql -N invoice -e 'SELECT staffid, staffname, staffnric, staffcontact, staffpass FROM invoicestaff')" "$(printf 'S7\tMei Lin\tS1234567A\t91234567\tsecret')"
 check "same staff id" "$(call Staff "$staff")" '{"d":"Already Exited"}'
+check "connections closed" "$(mysql -N -e "SHOW STATUS LIKE 'Threads_connected'" | cut -f2)" 1
 
 kill $site; pkill -f "applications=/:$PWD/src"; service mariadb stop > /dev/null
 echo "$passed passed, $failed failed"
