@@ -23,7 +23,6 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
         
       
     }
-    static List<string> data = new List<string>();
     static readonly object tempIdLock = new object();
 
     [WebMethod]
