@@ -34,16 +34,16 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
             lock (tempIdLock)
             {
                 List<string> tempids = new List<string>();
-                tempids = GETTemId();
-                string Tempname1;
+                tempids = GetTempIds();
+                string nextTempId;
                 if (tempids.Count > 0)
                 {
                     tempids.Sort((x, y) => Convert.ToInt32(x).CompareTo(Convert.ToInt32(y)));
-                    Tempname1 = Convert.ToString(Convert.ToInt32(tempids.Last().ToString()) + 1);
+                    nextTempId = Convert.ToString(Convert.ToInt32(tempids.Last().ToString()) + 1);
                 }
                 else
                 {
-                    Tempname1 = "1";
+                    nextTempId = "1";
                 }
 
                 dbcon obj = new dbcon();
@@ -54,7 +54,7 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
                 {
                     MySqlCommand command = new MySqlCommand("insert into invoicetemp(Tempname,TempID, ProjectName, ProjectDec, ProjectPrice) VALUES(@Tempname, @TempID, @ProjectName, @ProjectDec, @ProjectPrice)", obj.sql);
                     command.Parameters.AddWithValue("@Tempname", Tempname);
-                    command.Parameters.AddWithValue("@TempID", Tempname1);
+                    command.Parameters.AddWithValue("@TempID", nextTempId);
                     command.Parameters.AddWithValue("@ProjectName", proname);
                     command.Parameters.AddWithValue("@ProjectDec", prodes);
                     command.Parameters.AddWithValue("@ProjectPrice", proprice);
@@ -125,14 +125,14 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
 
             using (obj.sql)
             {
-                MySqlCommand command1 = new MySqlCommand("insert into invoicestaff(staffid, staffname, staffnric, staffcontact, staffpass) VALUES(@staffid, @staffname, @staffnric, @staffcontact, @staffpass)", obj.sql);
-                command1.Parameters.AddWithValue("@staffid", staffid);
-                command1.Parameters.AddWithValue("@staffname", staffname);
-                command1.Parameters.AddWithValue("@staffnric", staffnric);
-                command1.Parameters.AddWithValue("@staffcontact", staffcontact);
-                command1.Parameters.AddWithValue("@staffpass", staffpass);
+                MySqlCommand command = new MySqlCommand("insert into invoicestaff(staffid, staffname, staffnric, staffcontact, staffpass) VALUES(@staffid, @staffname, @staffnric, @staffcontact, @staffpass)", obj.sql);
+                command.Parameters.AddWithValue("@staffid", staffid);
+                command.Parameters.AddWithValue("@staffname", staffname);
+                command.Parameters.AddWithValue("@staffnric", staffnric);
+                command.Parameters.AddWithValue("@staffcontact", staffcontact);
+                command.Parameters.AddWithValue("@staffpass", staffpass);
 
-                int rows = command1.ExecuteNonQuery();
+                int rows = command.ExecuteNonQuery();
 
                 if (rows == 1)
                 {
@@ -162,13 +162,13 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
 
         using (obj.sql)
         {
-            MySqlCommand command1 = new MySqlCommand("SELECT * FROM invoicetemp", obj.sql);
-            MySqlDataReader reader3 = command1.ExecuteReader();
-            Invoicesale.DataSource = reader3;
+            MySqlCommand command = new MySqlCommand("SELECT * FROM invoicetemp", obj.sql);
+            MySqlDataReader reader = command.ExecuteReader();
+            Invoicesale.DataSource = reader;
             Invoicesale.DataBind();
         }
     }
-    private static List<String> GETTemId()
+    private static List<String> GetTempIds()
     {
         dbcon obj = new dbcon();
         obj.mycon();
