@@ -33,13 +33,12 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
         {
             lock (tempIdLock)
             {
-                List<string> tempids = new List<string>();
-                tempids = GetTempIds();
+                List<string> tempids = GetTempIds();
                 string nextTempId;
                 if (tempids.Count > 0)
                 {
                     tempids.Sort((x, y) => Convert.ToInt32(x).CompareTo(Convert.ToInt32(y)));
-                    nextTempId = Convert.ToString(Convert.ToInt32(tempids.Last().ToString()) + 1);
+                    nextTempId = Convert.ToString(Convert.ToInt32(tempids.Last()) + 1);
                 }
                 else
                 {
@@ -183,7 +182,7 @@ public partial class ADMIN_ADMIN : System.Web.UI.Page
 
             }
 
-            return data.ToList();
+            return data;
         }
     }
 }
